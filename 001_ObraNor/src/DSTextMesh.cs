@@ -1,0 +1,39 @@
+using UnityEngine;
+using System;
+using UnityEngine.UI;
+
+namespace ObraNor
+{
+    /// <summary>
+    /// Sets in-world TextMesh text.
+    /// </summary>
+    public static class DSTextMesh
+    {
+        #region GameObject
+        public static void DSSetTextMeshText(this GameObject obj, String value)
+        {
+            obj.DSSetTextMeshText(value, false);
+        }
+
+        public static void DSSetTextMeshText(this GameObject obj, String value, bool create)
+        {
+            obj.transform.DSSetTextMeshText(value, create);
+        }
+        #endregion
+        #region Transform
+        public static void DSSetTextMeshText(this Transform obj, String value)
+        {
+            obj.DSSetTextMeshText(value, false);
+        }
+
+        public static void DSSetTextMeshText(this Transform obj, String value, bool create)
+        {
+            // The create flag is ignored: a TextMesh is always added when missing. ?? bypasses
+            // Unity's overloaded null, so a destroyed TextMesh is not replaced and the assignment
+            // throws.
+            TextMesh text = obj.GetComponent<TextMesh>() ?? obj.gameObject.AddComponent<TextMesh>();
+            text.text = value;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class BonusClicker : MonoBehaviour {
+   public ShopItems type;
+   public GameObject bombParticles;
+   
+   void Awake(){
+      Global.bonusClicker = this;
+   }
+   
+   void OnMouseDown(){
+      switch(type){
+      case ShopItems.Bomb:
+         StartBomb();
+         break;
+      }
+      
+   }
+   
+   private void StartBomb(){
+      int level0fUpgrade = Global.save.GetUpgradeLevel(ShopItems.Multiplier.ToString());
+      float bombForce = Bonus.GetBombForce(level0fUpgrade);
+      
+      SetParticles();
+      
+      Global.puppet.rigidbody.AddForce(Vector3.up * 5000 * bombForce);
+      Global.save.ShopSubQuantity(Global.currentItem.ToString());
+      Global.currentItem = ShopItems.None;
+      Global.bonusChooser.HideBonus();
+      
+      if(Analytics.instance){
+         Analytics.instance.EventTracking("Use bomb bonus");
+      }
+   }
+   
+   private void SetParticles(){
+      if(bombParticles == null){
+         return;
+      }
+      
+      GameObject temp = Instantiate(bombParticles, Global.puppet.position, Global.puppet.localRotation) as GameObject;
+      temp.transform.localScale *= 3;
+      temp.transform.parent = Global.puppet;
+   }
+}
