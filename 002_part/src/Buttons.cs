@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum ButtonTypes { Ads, Pause, Quit, Start, Shot, Next, Continue, Reload, OtherGames, ShowLeaderboard, ShowAchievements, GoogleLogout  , PlayerSelection, PrevPosition, NextPosition, DestroyAlert, MoreOptionsMenu, Shop, StartAfterBonus, ToggleAfterBonus, IAP, Unknow, ResetCharacterParametters, GoWebsiteIdeas, OpenCharacterSettings, ShowThanksScreen, TakeScreenshot, OpenScreenshots}
 
 /// <summary>
 /// One component per button, with its behaviour chosen by type. OnMouseUp handles collider taps,

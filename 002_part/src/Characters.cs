@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Characters : MonoBehaviour
 {
-    public static readonly string Toon = "Toon";
-    public static readonly string Elephant = "Elephant";
-    public static readonly string BeerMan = "Beer Man";
-    public static readonly string Octopus = "Octopus";
-    public static readonly string Snake = "Snake";
+    public const string Toon = "Toon";
+    public const string Elephant = "Elephant";
+    public const string BeerMan = "Beer Man";
+    public const string Octopus = "Octopus";
+    public const string Snake = "Snake";
     public static readonly string Birdie = "Birdie";
 
     /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.Translation;
 using UnityEngine.UI;
-using Assets.scripts.Analytics;
 
 /// <summary>
 /// Persistent holder of shared game state, kept as statics so any script can reach it. Buttons'
@@ -84,6 +83,7 @@ public class Global : MonoBehaviour {
         DontDestroyOnLoad(gameObject);
 
 
+        JsonTranslation = new JsonTranslation();
         save = GetComponent<SaveManager>();
         menu = GetComponent<MenuControl>();
 		googlePlay = GetComponent<GooglePlay>();

@@ -40,6 +40,15 @@ namespace UnityEngine
             go.keepOnLoad = true;
         }
 
+        /// <summary>The first, or every, enabled component of this type on an active object in a scene.</summary>
+        public static T FindObjectOfType<T>() where T : Component { return FindObjectsOfType<T>().FirstOrDefault(); }
+
+        public static T[] FindObjectsOfType<T>() where T : Component
+        {
+            return Host.SceneObjects().Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>())
+                .Where(c => c != null && (!(c is Behaviour) || (c as Behaviour).enabled)).ToArray();
+        }
+
         public override string ToString() { return name; }
     }
 
@@ -129,6 +138,13 @@ namespace UnityEngine
         public override string name { get { return owner.name; } set { owner.name = value; } }
 
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
+
+        /// <summary>This object's and its active descendants' components of the type.</summary>
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            return Host.Subtree(owner).Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>())
+                .Where(c => !c.destroyed).ToArray();
+        }
 
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }

@@ -79,6 +79,13 @@ namespace UnityEngine
         public static bool CanStreamedLevelBeLoaded(string name) { return Host.sceneOrder.Contains(name); }
         public static void OpenURL(string url) { Host.Print("[engine] open URL " + url); }
         public static void Quit() { Host.QuitRequested = true; }
+
+        /// <summary>Nothing is drawn here, so the saved frame is a blank one-pixel placeholder image.</summary>
+        public static void CaptureScreenshot(string path)
+        {
+            File.WriteAllBytes(path, Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4//8/AAX+Av4N70a4AAAAAElFTkSuQmCC"));
+        }
     }
 
     public enum KeyCode { None, Escape, Space, Return, Backspace }

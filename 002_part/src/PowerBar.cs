@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PowerBar : MonoBehaviour {
+
+    void Awake() {
+        Global.powerBar = this;
+    }
+}
