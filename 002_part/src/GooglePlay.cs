@@ -24,6 +24,7 @@ public class GooglePlay : MonoBehaviour {
       PlayGamesPlatform.Activate();
       
       Connection();
+      CheckDays();
    }
    
    public void Connection() {

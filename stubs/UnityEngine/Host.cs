@@ -214,14 +214,7 @@ namespace UnityEngine
             scaledTime += Time.deltaTime;
             realTime += FrameTime;
             List<MonoBehaviour> live = LiveScripts();
-            foreach (MonoBehaviour mb in live)
-                if (!mb.started && IsLive(mb))
-                {
-                    mb.started = true;
-                    object routine = Call(mb, "Start");
-                    if (routine is IEnumerator)
-                        StartCoroutine(mb, (IEnumerator)routine);
-                }
+            StartScripts(live);
             foreach (Rigidbody body in SceneObjects().Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
             {
                 if (body.isKinematic)
@@ -251,7 +244,21 @@ namespace UnityEngine
                 string name = loadRequest;
                 loadRequest = null;
                 LoadScene(name);
+                // The new scene's scripts start before anything of it is shown.
+                StartScripts(LiveScripts());
             }
+        }
+
+        static void StartScripts(List<MonoBehaviour> scripts)
+        {
+            foreach (MonoBehaviour mb in scripts)
+                if (!mb.started && IsLive(mb))
+                {
+                    mb.started = true;
+                    object routine = Call(mb, "Start");
+                    if (routine is IEnumerator)
+                        StartCoroutine(mb, (IEnumerator)routine);
+                }
         }
 
         static List<MonoBehaviour> LiveScripts()
