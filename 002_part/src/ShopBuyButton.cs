@@ -28,8 +28,8 @@ public class ShopBuyButton : MonoBehaviour {
       sc.save.ShopAddQuantity(item.ToString());
       
       quantity ++;
-      ToggleEnable();
       sc.SetDiamondsCount();
+      ToggleEnable();
       SetQuantity();
       SendBuyItem();
    }

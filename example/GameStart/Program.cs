@@ -29,6 +29,8 @@ static class Program
                 Console.WriteLine("? tap NAME | slide NAME VALUE | key NAME | hit PART OTHER SPEED | wait SECONDS | show | quit");
             Show();
         }
+        if (Host.QuitRequested)
+            Console.WriteLine("The game quit.");
     }
 
     static bool Play(string[] w)
