@@ -29,19 +29,15 @@ public class LevelTests : GameSession
     {
         Launch();
         StartLevel(3);
-        Tap("Shot");
-        Wait(Global.MAX_BLOCKED_TIME + 0.1f);
-        Tap("Next");
-        Wait(2);
-        Assert.Equal("Level4", Host.SceneName);
-        Assert.Equal(4, Global.level);
-
-        Tap("Shot");
-        Wait(Global.MAX_BLOCKED_TIME + 0.1f);
-        Tap("Next");
-        Wait(2);
-        Assert.Equal("_Menu", Host.SceneName);
-        Assert.Equal(4, Global.level);
+        foreach (string next in new[] { "Level4", "_Menu" })
+        {
+            Tap("Shot");
+            Wait(Global.MAX_BLOCKED_TIME + 0.1f);
+            Tap("Next");
+            Wait(2);
+            Assert.Equal(next, Host.SceneName);
+            Assert.Equal(4, Global.level);
+        }
     }
 
     [Fact]

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-
 /// <summary>
 /// One component per button, with its behaviour chosen by type. OnMouseUp handles collider taps,
 /// and the public methods serve UI Button events.

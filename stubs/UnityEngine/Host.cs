@@ -42,8 +42,8 @@ namespace UnityEngine
         /// <summary>Forgets every scene, object and clock, for a fresh start.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToList())
-                Destroy(go, false);
+            foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
+                Destroy(go, true);
             objects.Clear();
             sceneOrder.Clear();
             scenes.Clear();
@@ -87,7 +87,7 @@ namespace UnityEngine
             WakePending();
         }
 
-        /// <summary>Runs one frame of the given number of frames.</summary>
+        /// <summary>Runs the given number of frames.</summary>
         public static void Frame(int count = 1)
         {
             for (int i = 0; i < count && !QuitRequested; i++)
@@ -290,8 +290,7 @@ namespace UnityEngine
         internal static void ComponentAdded(Component c)
         {
             var mb = c as MonoBehaviour;
-            if (mb != null && c.gameObject.inScene && !building && cloning == 0 && !pending.Contains(c.gameObject)
-                && c.gameObject.activeInHierarchy)
+            if (mb != null && c.gameObject.inScene && !building && cloning == 0 && c.gameObject.activeInHierarchy)
                 Wake(mb);
         }
 
@@ -465,7 +464,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a script's method by name, public or not, as the engine sends its messages.</summary>
-        public static object Call(MonoBehaviour mb, string name, params object[] args)
+        internal static object Call(MonoBehaviour mb, string name, params object[] args)
         {
             MethodInfo m = Method(mb.GetType(), name, args.Length);
             try
