@@ -150,7 +150,7 @@ public static class Scenes
                 Add<CarControl>(cars).carList = new List<GameObject> { car };
                 break;
             case LevelTypes.Catapulte:
-                Add<CatapulteControl>(Make("Arm"));
+                Add<CatapulteControl>(Make("Catapult"));
                 break;
         }
     }
