@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// On the puppet's root: launches it when the player shoots, scores its hits, and ends the round
-/// once it has come to rest.
+/// when the hits stop.
 /// </summary>
 public class PuppetControl : MonoBehaviour {
     public Vector3 forceDirection = new Vector3(0, 1, 1);
