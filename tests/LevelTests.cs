@@ -38,6 +38,11 @@ public class LevelTests : GameSession
             Assert.Equal(next, Host.SceneName);
             Assert.Equal(4, Global.level);
         }
+        StartLevel(1);
+        Tap("Shot");
+        Hit("Head", "Ground", 12);
+        Wait(Global.MAX_TIME_TO_END + 0.1f);
+        Assert.Equal("1200", Text("PauseMenu/EndGameWindow/Textes/ScoreText"));
     }
 
     [Fact]

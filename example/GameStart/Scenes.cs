@@ -61,7 +61,7 @@ public static class Scenes
         alert.unlockCharacterSettings = unlockAlert;
         Add<SoundControl>(global).PopMenu = new AudioClip();
         Add<IAPPurchase>(global);
-        Add<Analytics>(global).AppVersion = "1.0";
+        Add<Analytics>(Make("Analytics")).AppVersion = "1.0";
         Add<ScreenCapture>(global);
 
         // The chooser window belongs to the menu; the in-game bonus button stays with Global.
