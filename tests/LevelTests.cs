@@ -136,16 +136,34 @@ public class LevelTests : GameSession
     [Fact]
     public void BombBonusThrowsThePuppetUpAndIsSpent()
     {
+        void ShootWithTheBomb()
+        {
+            Tap("Level1");
+            Tap("BonusWindow/Bomb");
+            Assert.True(Shown("BonusWindow/Bomb/Check"));
+            Tap("StartAfterBonus");
+            Wait(2);
+            Assert.False(Shown("Global/BonusButton"));
+            Tap("Shot");
+            Assert.True(Shown("Global/BonusButton"));
+        }
         save.ShopAddQuantity("Bomb");
         Launch();
-        Tap("Level1");
-        Tap("BonusWindow/Bomb");
-        Assert.True(Shown("BonusWindow/Bomb/Check"));
-        Tap("StartAfterBonus");
+        ShootWithTheBomb();
+        // Left unused: the button goes with the round, and the next level neither shows nor spends it.
+        Wait(Global.MAX_BLOCKED_TIME + 0.1f);
+        Assert.False(Shown("Global/BonusButton"));
+        Tap("Next");
         Wait(2);
         Assert.False(Shown("Global/BonusButton"));
         Tap("Shot");
-        Assert.True(Shown("Global/BonusButton"));
+        Assert.False(Shown("Global/BonusButton"));
+        Assert.Equal(1, save.ShopGetQuantity("Bomb"));
+        Tap("Pause");
+        Tap("Quit");
+        Wait(2);
+
+        ShootWithTheBomb();
         float before = Global.puppet.rigidbody.velocity.y;
         Tap("Global/BonusButton");
         Assert.True(Global.puppet.rigidbody.velocity.y > before + 100);

@@ -102,6 +102,7 @@ public class PuppetControl : MonoBehaviour {
             Global.save.ShopSubQuantity(ShopItems.Multiplier.ToString());
             Global.currentItem = ShopItems.None;
         }
+        Global.bonusChooser.HideBonus();
 
         int played = Global.save.GetGamesPlayed();
         Unlock(SliderControl.CharacterSettingTypes.Size, played >= 5);
