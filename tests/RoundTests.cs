@@ -96,6 +96,14 @@ public class RoundTests : GameSession
         Assert.Equal("900", Text("PauseMenu/EndGameWindow/Textes/MaxScoreText"));
         Assert.Equal(6, save.GetGamesPlayed());
         Assert.False(Shown("UnlockAlert(Clone)"));
+
+        for (int i = 0; i < 3; i++)
+            save.SetLevelPlayed(2);
+        Tap("Reload");
+        Tap("Shot");
+        Wait(Global.MAX_BLOCKED_TIME + 0.1f);
+        Assert.True(save.IsUnlockedCharacterSettings(SliderControl.CharacterSettingTypes.Weight));
+        Assert.StartsWith("You can now edit the weight", Text("UnlockAlert(Clone)/Window/Body"));
     }
 
     [Fact]

@@ -78,9 +78,8 @@ public class AlertMessage : MonoBehaviour {
 			return;
 		}
 
-		// The field is replaced by the new instance, so a later call copies that instance.
-		unlockCharacterSettings = Instantiate (unlockCharacterSettings, Vector3.zero, Quaternion.identity) as GameObject;
-		Text window = unlockCharacterSettings.transform.FindChild ("Window").FindChild ("Body").GetComponent<Text>();
+		GameObject alert = Instantiate (unlockCharacterSettings, Vector3.zero, Quaternion.identity) as GameObject;
+		Text window = alert.transform.FindChild ("Window").FindChild ("Body").GetComponent<Text>();
 		window.text = value;
 	}
 }

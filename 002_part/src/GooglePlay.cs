@@ -213,6 +213,7 @@ public class GooglePlay : MonoBehaviour {
    }
    
    private void CheckPlayedGames(){
+      Global.save.SetLevelPlayed(Global.level);
       int playedGames = Global.save.GetGamesPlayed();
       if(playedGames >= 1){
          Report(ReportType.Achievements, GoogleID.PlayedGames_1);
@@ -307,8 +308,6 @@ public class GooglePlay : MonoBehaviour {
       // --
       
       //Check if a level where played 10 times
-      Global.save.SetLevelPlayed(Global.level);
-      
       if(Global.save.GetLevelPlayed(1) > 10){
          Report(ReportType.Achievements, GoogleID.Level1Played10);
       }
@@ -380,7 +379,7 @@ public class GooglePlay : MonoBehaviour {
             Report(ReportType.Achievements, GoogleID.ToonHead_20Times);
          }
          else if(Global.save.GetHitPartByCharacter(Characters.Toon, BodyParts.BonnetNoel) >= 20){
-            Report(ReportType.Achievements, GoogleID.ElephantChristmasHat_20);
+            Report(ReportType.Achievements, GoogleID.ToonsChristmasHat_20);
          }
          break;
          
