@@ -62,10 +62,8 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        /// <summary>Plays nothing; the clip is kept so a caller can see what was asked for.</summary>
-        public AudioClip lastPlayed;
-
-        public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
+        /// <summary>Plays nothing.</summary>
+        public void PlayOneShot(AudioClip clip) { }
     }
 
     public class Camera : Behaviour

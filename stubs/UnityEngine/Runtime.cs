@@ -60,9 +60,9 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxPlayer, Android, IPhonePlayer }
+    public enum RuntimePlatform { WindowsEditor, LinuxPlayer, Android }
 
-    public enum SystemLanguage { English, French, German, Italian, Russian, Spanish, Unknown }
+    public enum SystemLanguage { English, French, Italian, Russian, Spanish }
 
     public static class Application
     {
@@ -71,8 +71,6 @@ namespace UnityEngine
         public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "game-stand-in-data");
 
         public static int loadedLevel { get { return Host.sceneOrder.IndexOf(Host.SceneName); } }
-        public static string loadedLevelName { get { return Host.SceneName; } }
-
         /// <summary>Loads at the end of the frame; an unknown name is reported and ignored.</summary>
         public static void LoadLevel(string name) { Host.RequestLoad(name); }
         public static void LoadLevel(int index) { Host.RequestLoad(Host.sceneOrder.ElementAtOrDefault(index)); }
@@ -88,7 +86,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Escape, Space, Return, Backspace }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -136,9 +134,7 @@ namespace UnityEngine
     {
         public readonly string url;
         public readonly WWWForm form;
-        public bool isDone { get { return true; } }
         public string error { get { return null; } }
-        public string text { get { return ""; } }
 
         public WWW(string url) : this(url, null) { }
 
@@ -156,8 +152,6 @@ namespace UnityEngine
     {
         public readonly Dictionary<string, string> fields = new Dictionary<string, string>();
         public readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
-
-        public void AddField(string fieldName, string value) { fields[fieldName] = value; }
 
         public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
         {

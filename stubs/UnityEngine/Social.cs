@@ -7,7 +7,7 @@ using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine
 {
-    public enum UserState { Online, Offline, Playing, Tracking, Underage }
+    public enum UserState { Online, Offline, Underage }
 
     public interface ILocalUser
     {
