@@ -106,12 +106,16 @@ public class LevelTests : GameSession
         Tap("PrevPosition");
         Tap("PrevPosition");
         Near(3, GameObject.Find("Toon(Clone)").transform.position.x);
+        Global.puppetLoad.startPositions.Add(new GameObject("Start3").transform);
+        Global.puppetLoad.startPositions[2].position = new Vector3(-3, 0, 0);
+        GameObject.Find("NextPosition").GetComponent<Buttons>().SelectPuppetPosition(true);
+        Near(-3, GameObject.Find("Toon(Clone)").transform.position.x);
 
         Tap("Shot");
         Assert.False(Shown("NextPosition"));
         Assert.False(Shown("PrevPosition"));
         Global.puppetLoad.NextPosition();
-        Assert.True(GameObject.Find("Toon(Clone)").transform.position.x > 2);
+        Assert.True(GameObject.Find("Toon(Clone)").transform.position.x < -2);
     }
 
     [Theory]
@@ -128,6 +132,12 @@ public class LevelTests : GameSession
         Wait(0.6f);
         if (hitBy != null)
             Hit("Body", hitBy, 10);
+        float launched = Global.puppet.rigidbody.velocity.z;
+        if (level == 3)
+            Hit("Head", hitBy, 10);
+        Near(launched, Global.puppet.rigidbody.velocity.z);
+        if (level == 4)
+            Near(Global.forcePower * 1.5f / Global.stats.weigth * Time.fixedDeltaTime, launched);
         Assert.True(Global.puppet.rigidbody.velocity.z > 20, "velocity " + Global.puppet.rigidbody.velocity);
         Assert.False(Global.puppet.rigidbody.isKinematic);
         Assert.Equal(new Vector3(0, -9.81f, 0), Physics.gravity);
@@ -163,10 +173,11 @@ public class LevelTests : GameSession
         Tap("Quit");
         Wait(2);
 
+        PlayerPrefs.SetInt("UPGRADE_Bomb", 5);
         ShootWithTheBomb();
         float before = Global.puppet.rigidbody.velocity.y;
         Tap("Global/BonusButton");
-        Assert.True(Global.puppet.rigidbody.velocity.y > before + 100);
+        Assert.True(Global.puppet.rigidbody.velocity.y > before + 500);
         Assert.Equal(0, save.ShopGetQuantity("Bomb"));
         Assert.Equal(ShopItems.None, Global.currentItem);
         Assert.False(Shown("Global/BonusButton"));

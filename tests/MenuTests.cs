@@ -32,6 +32,14 @@ public class MenuTests : GameSession
         Wait(0.5f);
         Near(0, GameObject.Find("Levels").transform.position.x);
         Assert.Equal(1, save.GetCurrentPageMenu());
+
+        Time.timeScale = 0;
+        Global.save = null;
+        Tap("NextPage");
+        Wait(0.5f);
+        Near(-10, GameObject.Find("Levels").transform.position.x);
+        Assert.False(Global.isMenuMove);
+        Assert.True(Shown("PreviousPage"));
     }
 
     [Fact]

@@ -150,15 +150,20 @@ public class ObraNorTests : IDisposable
         DSPlayerPrefs.DSSetColor("c", Color.red);
         DSPlayerPrefs.DSSetEnum("e", DSAxis.X);
         DSPlayerPrefs.DSSetIntArray("i", new[] { 5, 6 });
+        DSPlayerPrefs.DSSetVector3Array("v", new[] { Vector3.one });
         Assert.True(DSPlayerPrefs.HasKey("c") && DSPlayerPrefs.HasKey("e") && DSPlayerPrefs.HasKey("i"));
         Assert.False(DSPlayerPrefs.HasKey("none"));
 
         DSPlayerPrefs.DeleteKey("c");
         DSPlayerPrefs.DeleteKey("e");
         DSPlayerPrefs.DeleteKey("i");
+        DSPlayerPrefs.DeleteKey("v");
         Assert.False(DSPlayerPrefs.HasKey("c"));
         Assert.False(DSPlayerPrefs.HasKey("e"));
         Assert.False(PlayerPrefs.HasKey("DSUtils_intArray_1_i"));
+        Assert.False(DSPlayerPrefs.HasKey("i"));
+        Assert.Null(DSPlayerPrefs.DSGetIntArray("i"));
+        Assert.False(PlayerPrefs.HasKey("DSUtils_vector3_x_DSUtils_vector3Array_0_v"));
     }
 
     [Fact]

@@ -72,7 +72,8 @@ namespace ObraNor
 		
 		/// <summary>
 		/// Removes the plain key and every typed single-value key for this name. For each array
-		/// kind, it also removes the element keys up to the stored length.
+		/// kind, it also removes the element keys up to the stored length (for vector, quaternion
+		/// and colour elements, their nested component keys), then the length key.
 		/// </summary>
 		public static void DeleteKey(string key)
         {
@@ -101,34 +102,42 @@ namespace ObraNor
 			length = PlayerPrefs.GetInt(string.Format(IntArrayLength, key));
 			for (var i = 0; i < length; i++)
                 PlayerPrefs.DeleteKey(string.Format(IntArray, i, key));
+			PlayerPrefs.DeleteKey(string.Format(IntArrayLength, key));
 
 			length = PlayerPrefs.GetInt(string.Format(StringArrayLength, key));
 			for (var i = 0; i < length; i++)
                 PlayerPrefs.DeleteKey(string.Format(StringArray, i, key));
+			PlayerPrefs.DeleteKey(string.Format(StringArrayLength, key));
 
 			length = PlayerPrefs.GetInt(string.Format(FloatArrayLength, key));
 			for (var i = 0; i < length; i++)
                 PlayerPrefs.DeleteKey(string.Format(FloatArray, i, key));
+			PlayerPrefs.DeleteKey(string.Format(FloatArrayLength, key));
 			
 			length = PlayerPrefs.GetInt(string.Format(BoolArrayLength, key));
 			for (var i = 0; i < length; i++)
                 PlayerPrefs.DeleteKey(string.Format(BoolArray, i, key));
+			PlayerPrefs.DeleteKey(string.Format(BoolArrayLength, key));
 
 			length = PlayerPrefs.GetInt(string.Format(Vector3ArrayLength, key));
 			for (var i = 0; i < length; i++)
-                PlayerPrefs.DeleteKey(string.Format(Vector3Array, i, key));
+                DeleteKey(string.Format(Vector3Array, i, key));
+			PlayerPrefs.DeleteKey(string.Format(Vector3ArrayLength, key));
 
 			length = PlayerPrefs.GetInt(string.Format(Vector2ArrayLength, key));
 			for (var i = 0; i < length; i++)
-                PlayerPrefs.DeleteKey(string.Format(Vector2Array, i, key));
+                DeleteKey(string.Format(Vector2Array, i, key));
+			PlayerPrefs.DeleteKey(string.Format(Vector2ArrayLength, key));
 
 			length = PlayerPrefs.GetInt(string.Format(QuaternionArrayLength, key));
 			for (var i = 0; i < length; i++)
-                PlayerPrefs.DeleteKey(string.Format(QuaternionArray, i, key));
+                DeleteKey(string.Format(QuaternionArray, i, key));
+			PlayerPrefs.DeleteKey(string.Format(QuaternionArrayLength, key));
 			
 			length = PlayerPrefs.GetInt(string.Format(ColorArrayLength, key));
 			for (var i = 0; i < length; i++)
-                PlayerPrefs.DeleteKey(string.Format(ColorArray, i, key));
+                DeleteKey(string.Format(ColorArray, i, key));
+			PlayerPrefs.DeleteKey(string.Format(ColorArrayLength, key));
         }
 		
 		public static float GetFloat(string key)

@@ -28,10 +28,11 @@ namespace ObraNor
 
         public static void DSSetTextMeshText(this Transform obj, String value, bool create)
         {
-            // The create flag is ignored: a TextMesh is always added when missing. ?? bypasses
-            // Unity's overloaded null, so a destroyed TextMesh is not replaced and the assignment
-            // throws.
-            TextMesh text = obj.GetComponent<TextMesh>() ?? obj.gameObject.AddComponent<TextMesh>();
+            // The create flag is ignored: a TextMesh is always added when missing. Unity's
+            // overloaded null also counts a destroyed TextMesh as missing.
+            TextMesh text = obj.GetComponent<TextMesh>();
+            if (text == null)
+                text = obj.gameObject.AddComponent<TextMesh>();
             text.text = value;
         }
         #endregion

@@ -30,7 +30,7 @@ public class Analytics : MonoBehaviour {
             return "fr";
             
          case SystemLanguage.Spanish:
-            return "sp";
+            return "es";
             
          case SystemLanguage.Russian:
             return "ru";

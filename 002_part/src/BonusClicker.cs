@@ -18,7 +18,7 @@ public class BonusClicker : MonoBehaviour {
    }
    
    private void StartBomb(){
-      int level0fUpgrade = Global.save.GetUpgradeLevel(ShopItems.Multiplier.ToString());
+      int level0fUpgrade = Global.save.GetUpgradeLevel(ShopItems.Bomb.ToString());
       float bombForce = Bonus.GetBombForce(level0fUpgrade);
       
       SetParticles();

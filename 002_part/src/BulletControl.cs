@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class BulletControl : MonoBehaviour
 {
+    private bool isHitted;
+
     // Use this for initialization
     void Start()
     {
@@ -11,9 +13,10 @@ public class BulletControl : MonoBehaviour
 
     void OnCollisionEnter(Collision obj)
     {
-        // Only puppet parts or the body count as a hit.
-        if (obj.transform.tag == "PuppetPart" || obj.transform.tag == "Body")
+        // Only puppet parts or the body count as a hit, and only the first one launches the puppet.
+        if ((obj.transform.tag == "PuppetPart" || obj.transform.tag == "Body") && !isHitted)
         {
+            isHitted = true;
             // The camera follows BodyTarget if the scene has one, otherwise Body.
             if (GameObject.FindGameObjectWithTag("BodyTarget"))
                 Global.cameraControl.target = GameObject.FindGameObjectWithTag("BodyTarget").transform;

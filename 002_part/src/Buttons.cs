@@ -206,10 +206,10 @@ public class Buttons : MonoBehaviour {
 		Camera.main.audio.PlayOneShot(Global.SoundControl.PopMenu);
 		if (!Global.isMenu) {
 			if (isNext) {
-				Global.puppetLoad.PrevPosition();
+				Global.puppetLoad.NextPosition();
 			}
 			else {
-				Global.puppetLoad.NextPosition();
+				Global.puppetLoad.PrevPosition();
 			}
 		}
     }

@@ -42,10 +42,8 @@ public class CatapulteControl : MonoBehaviour
         Global.puppet.transform.parent.parent = lastParent;
         Global.puppetControl.PrepareRigidbody();
 
+        // GetForce has already divided by the puppet's weight.
         Vector3 puppetVe = ForceHelper.GetForce(ForceHelper.ForceType.Catapulte);
-        // Heavier puppets fly less; a weight of 2 halves the force. A weight of 0 would give
-        // infinite components.
-        puppetVe /= Global.stats.weigth;
 
         Global.puppet.rigidbody.AddForce(puppetVe);
 

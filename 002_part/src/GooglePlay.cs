@@ -538,7 +538,7 @@ public class GooglePlay : MonoBehaviour {
    }
    
    public void BuyItem(ShopItems item){
-      int numbers = PlayerPrefs.GetInt("BOUGHT_ITEMS", 0);
+      int numbers = PlayerPrefs.GetInt("BOUGHT_ITEMS", 0) + 1;
       
       if(numbers ==  1){
          Report(ReportType.Achievements, GoogleID.BuyItem1);
@@ -558,6 +558,6 @@ public class GooglePlay : MonoBehaviour {
          break;
       }
       
-      PlayerPrefs.SetInt("BOUGHT_ITEMS", numbers + 1);
+      PlayerPrefs.SetInt("BOUGHT_ITEMS", numbers);
    }
 }

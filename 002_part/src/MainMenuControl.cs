@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using ObraNor;
 
 public class MainMenuControl : MonoBehaviour {
     public Transform next, previous;
@@ -46,7 +47,9 @@ public class MainMenuControl : MonoBehaviour {
             currentPage--;
         }
         iTween.MoveTo(gameObject, hash);
-        Global.save.SetCurrentPageMenu(currentPage);
+        if (Global.save != null) {
+            Global.save.SetCurrentPageMenu(currentPage);
+        }
         CheckPage();
         StartCoroutine(RestartIsMenuMove());
     }
@@ -67,8 +70,9 @@ public class MainMenuControl : MonoBehaviour {
     }
 
     IEnumerator RestartIsMenuMove() {
-        // Matches the 0.4 s tween time, so input unlocks when the slide ends.
-        yield return new WaitForSeconds(0.4f);
+        // Matches the 0.4 s tween time in real time, as the tween ignores the time scale, so
+        // input unlocks when the slide ends.
+        yield return DSUtils.DSWait(0.4f);
         Global.isMenuMove = false;
     }
 

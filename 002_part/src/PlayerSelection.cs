@@ -267,8 +267,9 @@ public class PlayerSelection : MonoBehaviour {
 	{
 		stats.baseMaterial.color = color;
 
-		// Every direct child of "Bones" is given the base material that now holds the new colour.
-		foreach(Transform bone in currentPuppetObject.FindChild("Bones"))
+		// Every direct child of the shown puppet's "Bones" is given the base material that now
+		// holds the new colour.
+		foreach(Transform bone in stats.transform.FindChild("Bones"))
 		{
 			bone.renderer.material = stats.baseMaterial;
 		}

@@ -12,6 +12,7 @@ public class VehiculeControl : MonoBehaviour
     public bool AddForceWhenHitted;
     public bool PuppetIsChild = true;
     private bool move;
+    private bool isHitted;
     private Vector3 movement;
 
     void Start()
@@ -40,8 +41,10 @@ public class VehiculeControl : MonoBehaviour
 
     void OnCollisionEnter(Collision obj)
     {
-        if (obj.transform.tag == "PuppetPart" || obj.transform.tag == "Body")
+        // Only the first puppet part to touch the vehicle launches the puppet.
+        if ((obj.transform.tag == "PuppetPart" || obj.transform.tag == "Body") && !isHitted)
         {
+            isHitted = true;
 			if(!isUnder)
 				Global.puppetControl.PrepareRigidbody();
 			
