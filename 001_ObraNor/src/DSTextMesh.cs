@@ -28,11 +28,9 @@ namespace ObraNor
 
         public static void DSSetTextMeshText(this Transform obj, String value, bool create)
         {
-            // The create flag is ignored: a TextMesh is always added when missing. Unity's
-            // overloaded null also counts a destroyed TextMesh as missing.
-            TextMesh text = obj.GetComponent<TextMesh>();
-            if (text == null)
-                text = obj.gameObject.AddComponent<TextMesh>();
+            // The create flag is ignored: a TextMesh is always added when missing, and a destroyed
+            // one counts as missing.
+            TextMesh text = obj.DSGetComponentOrCreate<TextMesh>();
             text.text = value;
         }
         #endregion
