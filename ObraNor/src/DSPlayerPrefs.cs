@@ -12,7 +12,7 @@ namespace ObraNor
     /// </summary>
     public static class DSPlayerPrefs
     {
-        private const string Suffix = "DSUtils";
+        private const string Prefix = "DSUtils";
 
         private const string Bool = "DSUtils_bool_{0}";
 
@@ -347,11 +347,11 @@ namespace ObraNor
         public static void DSSetIntArray(string name, int[] values)
         {
             PlayerPrefs.SetInt(string.Format(IntArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                PlayerPrefs.SetInt(string.Format(IntArray, arrayValue, name), value);
-                arrayValue++;
+                PlayerPrefs.SetInt(string.Format(IntArray, index, name), value);
+                index++;
             }
         }
 
@@ -362,22 +362,22 @@ namespace ObraNor
             // null-on-empty rule applies to every array getter here.
             var arrayLength = PlayerPrefs.GetInt(string.Format(IntArrayLength, name), -1);
             if (arrayLength <= 0) return null;
-            var intList = new int[arrayLength];
+            var intArray = new int[arrayLength];
             for (int i = 0; i < arrayLength; i++)
             {
-                intList[i] = PlayerPrefs.GetInt(string.Format(IntArray, i, name));
+                intArray[i] = PlayerPrefs.GetInt(string.Format(IntArray, i, name));
             }
-            return intList;
+            return intArray;
         }
 
         public static void DSSetStringArray(string name, string[] values)
         {
             PlayerPrefs.SetInt(string.Format(StringArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                PlayerPrefs.SetString(string.Format(StringArray, arrayValue, name), value);
-                arrayValue++;
+                PlayerPrefs.SetString(string.Format(StringArray, index, name), value);
+                index++;
             }
         }
 
@@ -385,22 +385,22 @@ namespace ObraNor
         {
             var arrayLength = PlayerPrefs.GetInt(string.Format(StringArrayLength, name), -1);
             if (arrayLength <= 0) return null;
-            var stringList = new string[arrayLength];
+            var stringArray = new string[arrayLength];
             for (int i = 0; i < arrayLength; i++)
             {
-                stringList[i] = PlayerPrefs.GetString(string.Format(StringArray, i, name));
+                stringArray[i] = PlayerPrefs.GetString(string.Format(StringArray, i, name));
             }
-            return stringList;
+            return stringArray;
         }
 
         public static void DSSetFloatArray(string name, float[] values)
         {
             PlayerPrefs.SetInt(string.Format(FloatArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                PlayerPrefs.SetFloat(string.Format(FloatArray, arrayValue, name), value);
-                arrayValue++;
+                PlayerPrefs.SetFloat(string.Format(FloatArray, index, name), value);
+                index++;
             }
         }
 
@@ -408,23 +408,23 @@ namespace ObraNor
         {
             var arrayLength = PlayerPrefs.GetInt(string.Format(FloatArrayLength, name), -1);
             if (arrayLength <= 0) return null;
-            var floatArrays = new float[arrayLength];
+            var floatArray = new float[arrayLength];
             for (int i = 0; i < arrayLength; i++)
             {
-                floatArrays[i] = PlayerPrefs.GetFloat(string.Format(FloatArray, i, name));
+                floatArray[i] = PlayerPrefs.GetFloat(string.Format(FloatArray, i, name));
             }
-            return floatArrays;
+            return floatArray;
         }
 
         public static void DSSetBoolArray(string name, bool[] values)
         {
             // Each bool is stored as 1 or 0. On reading, only 1 counts as true.
             PlayerPrefs.SetInt(string.Format(BoolArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                PlayerPrefs.SetInt(string.Format(BoolArray, arrayValue, name), value ? 1 : 0);
-                arrayValue++;
+                PlayerPrefs.SetInt(string.Format(BoolArray, index, name), value ? 1 : 0);
+                index++;
             }
         }
 
@@ -432,12 +432,12 @@ namespace ObraNor
         {
             var arrayLength = PlayerPrefs.GetInt(string.Format(BoolArrayLength, name), -1);
             if (arrayLength <= 0) return null;
-            var boolArrays = new bool[arrayLength];
+            var boolArray = new bool[arrayLength];
             for (int i = 0; i < arrayLength; i++)
             {
-                boolArrays[i] = PlayerPrefs.GetInt(string.Format(BoolArray, i, name)) == 1;
+                boolArray[i] = PlayerPrefs.GetInt(string.Format(BoolArray, i, name)) == 1;
             }
-            return boolArrays;
+            return boolArray;
         }
         #endregion
 
@@ -501,11 +501,11 @@ namespace ObraNor
         public static void DSSetVector3Array(string name, Vector3[] values)
         {
             PlayerPrefs.SetInt(string.Format(Vector3ArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                DSSetVector3(string.Format(Vector3Array, arrayValue, name), value);
-                arrayValue++;
+                DSSetVector3(string.Format(Vector3Array, index, name), value);
+                index++;
             }
         }
 
@@ -544,11 +544,11 @@ namespace ObraNor
         public static void DSSetVector2Array(string name, Vector2[] values)
         {
             PlayerPrefs.SetInt(string.Format(Vector2ArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                DSSetVector2(string.Format(Vector2Array, arrayValue, name), value);
-                arrayValue++;
+                DSSetVector2(string.Format(Vector2Array, index, name), value);
+                index++;
             }
         }
 
@@ -581,11 +581,11 @@ namespace ObraNor
         public static void DSSetQuaternionArray(string name, Quaternion[] values)
         {
             PlayerPrefs.SetInt(string.Format(QuaternionArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                DSSetQuaternion(string.Format(QuaternionArray, arrayValue, name), value);
-                arrayValue++;
+                DSSetQuaternion(string.Format(QuaternionArray, index, name), value);
+                index++;
             }
         }
 
@@ -618,11 +618,11 @@ namespace ObraNor
         public static void DSSetColorArray(string name, Color[] values)
         {
             PlayerPrefs.SetInt(string.Format(ColorArrayLength, name), values.Length);
-            var arrayValue = 0;
+            var index = 0;
             foreach (var value in values)
             {
-                DSSetColor(string.Format(ColorArray, arrayValue, name), value);
-                arrayValue++;
+                DSSetColor(string.Format(ColorArray, index, name), value);
+                index++;
             }
         }
 
