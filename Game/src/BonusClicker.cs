@@ -18,8 +18,8 @@ public class BonusClicker : MonoBehaviour {
    }
    
    private void StartBomb(){
-      int level0fUpgrade = Global.save.GetUpgradeLevel(ShopItems.Bomb.ToString());
-      float bombForce = Bonus.GetBombForce(level0fUpgrade);
+      int levelOfUpgrade = Global.save.GetUpgradeLevel(ShopItems.Bomb.ToString());
+      float bombForce = Bonus.GetBombForce(levelOfUpgrade);
       
       SetParticles();
       
@@ -38,8 +38,8 @@ public class BonusClicker : MonoBehaviour {
          return;
       }
       
-      GameObject temp = Instantiate(bombParticles, Global.puppet.position, Global.puppet.localRotation) as GameObject;
-      temp.transform.localScale *= 3;
-      temp.transform.parent = Global.puppet;
+      GameObject particles = Instantiate(bombParticles, Global.puppet.position, Global.puppet.localRotation) as GameObject;
+      particles.transform.localScale *= 3;
+      particles.transform.parent = Global.puppet;
    }
 }

@@ -43,9 +43,9 @@ public class CatapulteControl : MonoBehaviour
         Global.puppetControl.PrepareRigidbody();
 
         // GetForce has already divided by the puppet's weight.
-        Vector3 puppetVe = ForceHelper.GetForce(ForceHelper.ForceType.Catapulte);
+        Vector3 force = ForceHelper.GetForce(ForceHelper.ForceType.Catapulte);
 
-        Global.puppet.rigidbody.AddForce(puppetVe);
+        Global.puppet.rigidbody.AddForce(force);
 
 		//tracking
 		if(Analytics.instance)

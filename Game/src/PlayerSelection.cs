@@ -30,10 +30,10 @@ public class PlayerSelection : MonoBehaviour {
 	public Text puppetNameText;
 	
 	private Transform prev,next,start;
-	private Hashtable h = new Hashtable();
+	private Hashtable hash = new Hashtable();
 	private Vector3 offset = new Vector3(20,0,0);
 	private float offsetTop = -3.5f;
-	private float offsetRight = 5, decalaj; 
+	private float offsetRight = 5, offsetX; 
 	private SliderControl sliderControl;
 
 	
@@ -68,13 +68,12 @@ public class PlayerSelection : MonoBehaviour {
 		Physics.gravity = Vector3.zero;
 		
 		//init puppet selection
-		int i = 0;
-		index = i;
+		index = 0;
 		// The first puppet is tracked as start; the first slide in either direction removes it
 		// through the start flag.
-		start = Instantiate(players[i],new Vector3(0,offsetTop,offsetRight),Quaternion.identity) as Transform;
-		currentPuppet = Characters.GetName(players[i].name);
-		currentPuppetObject = players[i];
+		start = Instantiate(players[index],new Vector3(0,offsetTop,offsetRight),Quaternion.identity) as Transform;
+		currentPuppet = Characters.GetName(players[index].name);
+		currentPuppetObject = players[index];
 		
 		//update config sliders
 		sliderControl.UpdateSlider(currentPuppet);
@@ -93,7 +92,7 @@ public class PlayerSelection : MonoBehaviour {
 	void Update ()
 	{
 		// Pins the container that AddComp parents every puppet to.
-		transform.position = new Vector3(decalaj,0,offsetRight);
+		transform.position = new Vector3(offsetX,0,offsetRight);
 	}
 	#endregion
 	
@@ -112,7 +111,7 @@ public class PlayerSelection : MonoBehaviour {
 			this.prev = next;
 		
 		// Spawned 20 units right of centre, off screen, then tweened in.
-		next = Instantiate(players[index],new Vector3(20+decalaj,offsetTop,offsetRight),Quaternion.identity) as Transform;
+		next = Instantiate(players[index],new Vector3(20+offsetX,offsetTop,offsetRight),Quaternion.identity) as Transform;
 		currentPuppet = Characters.GetName(players[index].name);
 		currentPuppetObject = players[index];
 		
@@ -144,7 +143,7 @@ public class PlayerSelection : MonoBehaviour {
 		if(prev)
 			this.next = prev;
 		
-		prev = Instantiate(players[index],new Vector3(-20+decalaj,offsetTop,offsetRight),Quaternion.identity) as Transform;
+		prev = Instantiate(players[index],new Vector3(-20+offsetX,offsetTop,offsetRight),Quaternion.identity) as Transform;
 		currentPuppet = Characters.GetName(players[index].name);
 		currentPuppetObject = players[index];
 		
@@ -190,14 +189,14 @@ public class PlayerSelection : MonoBehaviour {
 	//first condition : animate to left or right
 	private void GetOutTheScreen(GameObject obj,bool isNext,bool isStart = false)
 	{
-		h=new Hashtable();
-		h.Add("time",0.5f);
-		h.Add("easetype","easeoutbounce");
+		hash=new Hashtable();
+		hash.Add("time",0.5f);
+		hash.Add("easetype","easeoutbounce");
 		// Next sends the old puppet to x = -20 and Prev sends it to x = 20, opposite to where the
 		// new one enters.
-		h.Add("position",isNext?new Vector3(-20,offsetTop,offsetRight):new Vector3(20,offsetTop,offsetRight));
+		hash.Add("position",isNext?new Vector3(-20,offsetTop,offsetRight):new Vector3(20,offsetTop,offsetRight));
 
-		iTween.MoveTo(obj, h);
+		iTween.MoveTo(obj, hash);
 		
 		// The destroy delay matches the 0.5 s tween, so the object goes as it reaches the edge.
 		Destroy(obj,0.5f);
@@ -209,12 +208,12 @@ public class PlayerSelection : MonoBehaviour {
 	
 	private void PutCenterOfTheScreen(GameObject obj)
 	{
-		h=new Hashtable();
-		h.Add("time",0.5f);
-		h.Add("easetype","easeoutbounce");
-		h.Add("position",new Vector3(decalaj,offsetTop,offsetRight));
+		hash=new Hashtable();
+		hash.Add("time",0.5f);
+		hash.Add("easetype","easeoutbounce");
+		hash.Add("position",new Vector3(offsetX,offsetTop,offsetRight));
 		
-		iTween.MoveTo(obj, h);
+		iTween.MoveTo(obj, hash);
 	}
 	#endregion
 
