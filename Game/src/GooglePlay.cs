@@ -498,7 +498,7 @@ public class GooglePlay : MonoBehaviour {
    }
    
    private bool IsSend(string id){
-      return PlayerPrefs.GetInt(id, 0) == 1 ? true : false;
+      return PlayerPrefs.GetInt(id, 0) == 1;
    }
    
    public void CheckDiamonds(int nb = -1){

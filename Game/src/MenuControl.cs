@@ -155,7 +155,7 @@ public class MenuControl : MonoBehaviour
     {
         float i = 0;
         Color imageBaseColor = new Color(0f, 0f, 0f, 0f);
-        Color textBaseColor = new Color(1f, 1f, 1f, 0f); ;
+        Color textBaseColor = new Color(1f, 1f, 1f, 0f);
         while (i < 1)
         {
             yield return DSUtils.DSWait(_loadingTime);
@@ -174,7 +174,7 @@ public class MenuControl : MonoBehaviour
     {
         float i = 1;
         Color imageBaseColor = new Color(0f, 0f, 0f, 1f);
-        Color textBaseColor = new Color(1f, 1f, 1f, 1f); ;
+        Color textBaseColor = new Color(1f, 1f, 1f, 1f);
         while (i > 0)
         {
             yield return DSUtils.DSWait(_loadingTime);
